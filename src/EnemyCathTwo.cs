@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Same as EnemyCath but for objects tagged with TwoObjRepite.
+/// </summary>
+public class EnemyCathTwo : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        TwoObjRepite f = other.GetComponent<TwoObjRepite>();
+        if (f != null)//если сталкнулся с обьектом
+        {
+            // Assumes the object also carries RepitAfterMeEnemy; otherwise this throws.
+            f.GetComponent<RepitAfterMeEnemy>().value = false;//удаляем его из игры
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// At start, each of the first four points has a one-in-two chance of getting a trigger, plus a
+/// sprite placed on the ground below it.
+/// </summary>
+public class Sapper : MonoBehaviour
+{
+    // Start is called before the first frame update
+    [SerializeField] private GameObject[] games;
+    [SerializeField] private GameObject trigger, sprite;//триггер для спавна и спрайт для бомбы
+    void Start()
+    {
+        // size is unused; the loop always reads games[0] to games[3], so games needs at least four
+        // entries.
+        int size = games.Length;//получаем длину массива точек
+        for (int i = 0; i < 4; i++)//проходим по массиву точек
+        {
+            int value = Random.Range(0, 4);//создаем случайное число
+            // Random.Range(0, 4) gives 0 to 3, so two of the four values pass.
+            if (value >= 2)//если значение кость выше или равно 2
+            {
+                GameObject f = Instantiate(trigger);//создаем инстанс триггера
+                f.transform.position = games[i].transform.position;//ложим позицию ему
+
+                RaycastHit hit;
+                // With no ground below, the trigger is still created but gets no sprite.
+                if (Physics.Raycast(games[i].transform.position, Vector3.down, out hit))//выводим результат рейка
+                {
+                    GameObject s = Instantiate(sprite);//создаем инстанс спрайта
+                    s.transform.position = new Vector3(hit.point.x, hit.point.y + 0.3f, hit.point.z + 0.15f);//ложим позицию в точку рейка но со смещением на 0.3m , 0.15
+                }
+            }
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}
