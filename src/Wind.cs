@@ -1,13 +1,5 @@
 using UnityEngine;
 /// <summary>
-/// Direction of push: Right means positive, Left means negative along the axis the script uses.
-/// </summary>
-public enum CenterMassValue//enum выбираем по какой оси будем двигаться в право или лево
-{
-    Right,
-    Left
-}
-/// <summary>
 /// While the player is inside, moves its CharacterController along x at WindSpeed units per second.
 /// </summary>
 public class Wind : MonoBehaviour
