@@ -32,7 +32,7 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             Time.frameCount++;
             var behaviours = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-            bool Running(MonoBehaviour b) => b.enabled && b.gameObject.activeSelf && !b.destroyed;
+            bool Running(MonoBehaviour b) => b.enabled && b.gameObject.activeSelf;
             foreach (var behaviour in behaviours.Where(b => !b.started))
                 if (Running(behaviour))
                 {

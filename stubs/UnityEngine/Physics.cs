@@ -76,7 +76,7 @@ namespace UnityEngine
         internal static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
         internal static IEnumerable<Collider> Live() =>
-            Host.objects.Where(o => o.activeSelf && !o.destroyed).SelectMany(o => o.components.OfType<Collider>());
+            Host.objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<Collider>());
 
         internal static bool Overlap(Collider a, Collider b, float slack)
         {
