@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// At start, each of the first four points has a one-in-two chance of getting a trigger, plus a
+/// At start, each point has a one-in-two chance of getting a trigger, plus a
 /// sprite placed on the ground below it.
 /// </summary>
 public class Sapper : MonoBehaviour
@@ -11,10 +11,8 @@ public class Sapper : MonoBehaviour
     [SerializeField] private GameObject trigger, sprite;//триггер для спавна и спрайт для бомбы
     void Start()
     {
-        // size is unused; the loop always reads games[0] to games[3], so games needs at least four
-        // entries.
         int size = games.Length;//получаем длину массива точек
-        for (int i = 0; i < 4; i++)//проходим по массиву точек
+        for (int i = 0; i < size; i++)//проходим по массиву точек
         {
             int value = Random.Range(0, 4);//создаем случайное число
             // Random.Range(0, 4) gives 0 to 3, so two of the four values pass.

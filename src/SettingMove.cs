@@ -39,15 +39,13 @@ public class SettingMove : MonoBehaviour
         {
             float hor = Input.GetAxis("Horizontal") * moveSpeed;
             float ver = Input.GetAxis("Vertical") * moveSpeed;
-            // Clamps the still-zero vector, so key movement is not length-limited and diagonals
-            // reach about 1.41×moveSpeed.
-            totalMovement = Vector3.ClampMagnitude(totalMovement, moveSpeed);
             // When both axes are 0, totalMovement stays zero and only gravity moves the character.
             if (hor != 0 || ver != 0)
             {
                 totalMovement.x = hor;
                 totalMovement.z = ver;
             }
+            totalMovement = Vector3.ClampMagnitude(totalMovement, moveSpeed);
 
             if (!character.isGrounded)
             {

@@ -99,9 +99,11 @@ public class ControllerTests : SceneTest
         practice.AddComponent<CharacterController>();
         practice.AddComponent<SettingMove>();
         practice.SendMessage("OnLevelWasLoaded", 7);
+        Input.SetAxis("Horizontal", 1);
         Input.SetAxis("Vertical", 1);
         Run(50);
-        Assert.InRange(practice.transform.position.z, 5.3f, 5.8f);
+        Assert.InRange(practice.transform.position.x, 3.8f, 4.1f);
+        Assert.InRange(practice.transform.position.z, 3.8f, 4.1f);
         Assert.Equal(0, Loaded.buildIndex);
         Run(100);
         Assert.Equal(7, Loaded.buildIndex);

@@ -232,7 +232,7 @@ public class WorldTests : SceneTest
     }
 
     [Fact]
-    public void Sapper_puts_a_sprite_on_the_ground_below_each_bomb()
+    public void Sapper_can_put_a_bomb_on_every_point_with_a_sprite_on_the_ground_below_it()
     {
         Box(0, -0.5f, 0, trigger: false, width: 40, length: 40);
         var bomb = Box(0, 10, 100);
@@ -240,14 +240,14 @@ public class WorldTests : SceneTest
         var sprite = new GameObject("Sprite");
         for (int s = 0; s < 5; s++)
         {
-            var points = Enumerable.Range(0, 4).Select(i => new GameObject("Point")).ToArray();
-            for (int i = 0; i < 4; i++) points[i].transform.position = new Vector3(i * 2 - 3, 3, s * 2);
+            var points = Enumerable.Range(0, 8).Select(i => new GameObject("Point")).ToArray();
+            for (int i = 0; i < 8; i++) points[i].transform.position = new Vector3(i * 2 - 7, 3, s * 2);
             Spawn<Sapper>().Fill("games", points).Fill("trigger", bomb).Fill("sprite", sprite);
         }
         Run(1);
         var bombs = Host.objects.Where(o => o.name == "Bomb(Clone)").ToList();
         var sprites = Host.objects.Where(o => o.name == "Sprite(Clone)").Select(o => At(o.transform)).ToList();
-        Assert.NotEmpty(bombs);
+        Assert.Contains(bombs, b => At(b.transform).x > 0);
         Assert.Equal(bombs.Count, sprites.Count);
         Assert.All(bombs, b => Assert.Contains(new Vector3(At(b.transform).x, 0.3f, At(b.transform).z + 0.15f), sprites));
     }
