@@ -118,22 +118,20 @@ public class MoveGun : MonoBehaviour
             }
         }
 
-        // Input.GetTouch(0) is only reached with a touch present; with Jump held and no touch it
-        // is not called, because that case takes the keyboard branch.
-        if (Input.touchCount > 0 || Input.GetButton("Jump"))//если пользователь касается экрана
+        // One shot per press: a touch that ends, or (keys) the frame Jump goes down.
+        if (Input.touchCount > 0 || Input.GetButtonDown("Jump"))//если пользователь касается экрана
         {
             if (inputValue != 1)//еси ориентация справа
             {
-                if (Input.GetTouch(0).phase == TouchPhase.Ended)//если коснулся экрана
+                if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)//если коснулся экрана
                 {
                     GameObject BB = Instantiate(Gun);//создаем игровой обьект ранца
                     BB.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + 1);//задаем ему позицию
                     BB.GetComponent<MoveNewGun>().value = true;//запускаем создание ранца
                 }
             }
-            else//выполняем действия выши в  if и иначе не зависимо от ориентации
+            else if (Input.GetButtonDown("Jump") || Input.GetTouch(0).phase == TouchPhase.Ended)//выполняем действия выши в  if и иначе не зависимо от ориентации
             {
-                // In keyboard mode a shot is spawned every frame Jump is held, not once per press.
                 GameObject BB = Instantiate(Gun);
                 BB.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + 1);
                 BB.GetComponent<MoveNewGun>().value = true;

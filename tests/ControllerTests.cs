@@ -44,9 +44,11 @@ public class ControllerTests : SceneTest
 
         Input.SetButton("Jump", true);
         Run(1);
-        Input.SetButton("Jump", false);
         var shot = Host.objects.Single(o => o.name == "Box(Clone)");
         Assert.Equal(1f, shot.transform.position.z, 3);
+        Run(2);
+        Input.SetButton("Jump", false);
+        Assert.Single(Host.objects, o => o.name == "Box(Clone)");
         Run(60);
         Assert.True(shot.transform.position.z > 10);
         Assert.False(door);
@@ -60,6 +62,8 @@ public class ControllerTests : SceneTest
         var template = Box(0, 3, -30);
         template.AddComponent<MoveNewGun>();
         Runner<MoveGun>().Fill("Gun", template).inputValue = 0;
+        Input.SetButton("Jump", true);
+        Run(1);
         Input.touches = new[] { new Touch { phase = TouchPhase.Moved } };
         Run(1);
         Assert.DoesNotContain(Host.objects, o => o.name == "Box(Clone)");

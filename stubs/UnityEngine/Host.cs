@@ -41,6 +41,7 @@ namespace UnityEngine
                 }
             foreach (var behaviour in behaviours)
                 if (behaviour.started && Running(behaviour)) Call(behaviour, "Update");
+            Input.pressed.Clear();
             Physics.Step();
             foreach (var coroutine in coroutines.ToList())
                 if (coroutine.owner.destroyed || coroutine.Ready && !coroutine.Step()) coroutines.Remove(coroutine);
@@ -69,6 +70,7 @@ namespace UnityEngine
             PlayerPrefs.values.Clear();
             Input.axes.Clear();
             Input.buttons.Clear();
+            Input.pressed.Clear();
             Input.acceleration = Vector3.zero;
             Input.touches = new Touch[0];
             Application.quitRequested = false;

@@ -35,12 +35,14 @@ namespace UnityEngine
     public static class Input
     {
         internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-        internal static readonly HashSet<string> buttons = new HashSet<string>();
+        internal static readonly HashSet<string> buttons = new HashSet<string>(), pressed = new HashSet<string>();
         public static Vector3 acceleration;
         public static Touch[] touches = new Touch[0];
 
         public static float GetAxis(string axisName) => axes.GetValueOrDefault(axisName);
         public static bool GetButton(string buttonName) => buttons.Contains(buttonName);
+        /// <summary>True only in the first frame after the host presses the button.</summary>
+        public static bool GetButtonDown(string buttonName) => pressed.Contains(buttonName);
         public static int touchCount => touches.Length;
         public static Touch GetTouch(int index) => touches[index];
 
@@ -48,8 +50,8 @@ namespace UnityEngine
 
         public static void SetButton(string buttonName, bool held)
         {
-            if (held) buttons.Add(buttonName);
-            else buttons.Remove(buttonName);
+            if (held && buttons.Add(buttonName)) pressed.Add(buttonName);
+            else if (!held) buttons.Remove(buttonName);
         }
     }
 
