@@ -16,7 +16,7 @@ public class MoveCamAndRevers : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        // enterPlayer turns 1 on any exit, so only the first entry reverses the camera.
+        // enterPlayer turns 1 on the player's exit, so only the first entry reverses the camera.
         if(enterPlayer <= 0 &&other.gameObject.GetComponent<Player>() != null)
         {
             value = true;
@@ -25,10 +25,12 @@ public class MoveCamAndRevers : MonoBehaviour
 
     private void OnTriggerExit(Collider other)
     {
-        enterPlayer = 1;
-        // Each exit starts another 10-second timer; each one ends by setting value false.
-        StartCoroutine(Wait());
-        
+        if (other.gameObject.GetComponent<Player>() != null)
+        {
+            enterPlayer = 1;
+            // Each exit of the player starts another 10-second timer; each one ends by setting value false.
+            StartCoroutine(Wait());
+        }
     }
 
     IEnumerator Wait()

@@ -74,10 +74,13 @@ public class WorldTests : SceneTest
         var waiting = Box(0, 0.5f, 50);
         waiting.AddComponent<TriggerMoveCamMulty>().Fill("cam", waitingCam).activeValue = true;
         var triggers = new[] { speed, reverse, waiting };
+        var crate = Box(0, 0.5f, 50, trigger: false);
         Run(2);
         Assert.Equal(1.4f, speedCam.moveSpeed);
         Assert.Equal(4f, reverseCam.moveSpeed);
         Assert.Equal(0f, waitingCam.transform.position.z);
+        crate.transform.position = new Vector3(0, 0.5f, 90);
+        Run(1);
 
         foreach (var trigger in triggers) trigger.transform.position = At(player.transform);
         Run(2);
