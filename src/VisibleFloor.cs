@@ -32,7 +32,7 @@ public class VisibleFloor : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        int value = Random.Range(0, 3);
+        int value = Random.Range(0, games.Length);
         // A coroutine is started every frame until the first one finishes, and each one destroys a
         // possibly different random index.
         if (this.value)
