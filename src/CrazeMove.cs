@@ -29,7 +29,7 @@ public class CrazeMove : MonoBehaviour
          gravitation = gravMin;
         character = GetComponent<CharacterController>();
        Time.timeScale = 1;
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 
     bool liveValue = true;

@@ -30,7 +30,7 @@ public class Move : MonoBehaviour
          gravitation = gravMin;
         character = GetComponent<CharacterController>();
        Time.timeScale = 1;
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 
     bool liveValue = true;

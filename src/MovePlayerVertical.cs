@@ -36,7 +36,7 @@ public class MovePlayerVertical : MonoBehaviour
          gravitation = gravMin;
         character = GetComponent<CharacterController>();
        Time.timeScale = 1;
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         image.SetActive(false);
     }
