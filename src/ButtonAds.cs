@@ -35,8 +35,8 @@ public class ButtonAds : MonoBehaviour
              {
                 // Reads the current count first, so the two lives are added to it; a missing key
                 // reads as 0 and becomes 2.
-                int woods = PlayerPrefs.GetInt ("Live");
-                PlayerPrefs.SetInt ("Live", woods + 2);
+                int live = PlayerPrefs.GetInt ("Live");
+                PlayerPrefs.SetInt ("Live", live + 2);
              }
              break;
          case ShowResult.Skipped:

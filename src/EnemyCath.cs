@@ -13,11 +13,11 @@ public class EnemyCath : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        OneObjectRepite f = other.GetComponent<OneObjectRepite>();
-        if (f != null)//если сталкнулся с обьектом
+        OneObjectRepite chaser = other.GetComponent<OneObjectRepite>();
+        if (chaser != null)//если сталкнулся с обьектом
         {
             // Assumes the object also carries RepitAfterMeEnemy; otherwise this throws.
-            f.GetComponent<RepitAfterMeEnemy>().value = false;//удаляем его из игры
+            chaser.GetComponent<RepitAfterMeEnemy>().value = false;//удаляем его из игры
         }
     }
     // Update is called once per frame

@@ -19,11 +19,11 @@ public class EnemyCathTwo : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        TwoObjRepite f = other.GetComponent<TwoObjRepite>();
-        if (f != null)//если сталкнулся с обьектом
+        TwoObjRepite chaser = other.GetComponent<TwoObjRepite>();
+        if (chaser != null)//если сталкнулся с обьектом
         {
             // Assumes the object also carries RepitAfterMeEnemy; otherwise this throws.
-            f.GetComponent<RepitAfterMeEnemy>().value = false;//удаляем его из игры
+            chaser.GetComponent<RepitAfterMeEnemy>().value = false;//удаляем его из игры
         }
     }
 }

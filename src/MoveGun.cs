@@ -125,16 +125,16 @@ public class MoveGun : MonoBehaviour
             {
                 if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)//если коснулся экрана
                 {
-                    GameObject BB = Instantiate(Gun);//создаем игровой обьект ранца
-                    BB.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + 1);//задаем ему позицию
-                    BB.GetComponent<MoveNewGun>().value = true;//запускаем создание ранца
+                    GameObject shot = Instantiate(Gun);//создаем игровой обьект ранца
+                    shot.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + 1);//задаем ему позицию
+                    shot.GetComponent<MoveNewGun>().value = true;//запускаем создание ранца
                 }
             }
             else if (Input.GetButtonDown("Jump") || Input.GetTouch(0).phase == TouchPhase.Ended)//выполняем действия выши в  if и иначе не зависимо от ориентации
             {
-                GameObject BB = Instantiate(Gun);
-                BB.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + 1);
-                BB.GetComponent<MoveNewGun>().value = true;
+                GameObject shot = Instantiate(Gun);
+                shot.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + 1);
+                shot.GetComponent<MoveNewGun>().value = true;
             }
 
         }

@@ -26,9 +26,9 @@ public class MovePlayerVertical : MonoBehaviour
     private float gravitation;
     private int levelID;
     /// <summary>
-    /// lolomg makes the image appear only once, the first time z reaches -41.
+    /// imageShown makes the image appear only once, the first time z reaches -41.
     /// </summary>
-    int lolomg;
+    int imageShown;
     public float moveSp;
     [SerializeField] GameObject image;
     void Start()
@@ -47,9 +47,9 @@ public class MovePlayerVertical : MonoBehaviour
 	{
 
         // image is shown from z -41 and hidden from z 32 onward.
-        if(_player.transform.position.z >= -41 && lolomg == 0)
+        if(_player.transform.position.z >= -41 && imageShown == 0)
         {
-            lolomg = 1;
+            imageShown = 1;
             image.SetActive(true);
         }
 

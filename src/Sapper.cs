@@ -18,15 +18,15 @@ public class Sapper : MonoBehaviour
             // Random.Range(0, 4) gives 0 to 3, so two of the four values pass.
             if (value >= 2)//если значение кость выше или равно 2
             {
-                GameObject f = Instantiate(trigger);//создаем инстанс триггера
-                f.transform.position = games[i].transform.position;//ложим позицию ему
+                GameObject bomb = Instantiate(trigger);//создаем инстанс триггера
+                bomb.transform.position = games[i].transform.position;//ложим позицию ему
 
                 RaycastHit hit;
                 // With no ground below, the trigger is still created but gets no sprite.
                 if (Physics.Raycast(games[i].transform.position, Vector3.down, out hit))//выводим результат рейка
                 {
-                    GameObject s = Instantiate(sprite);//создаем инстанс спрайта
-                    s.transform.position = new Vector3(hit.point.x, hit.point.y + 0.3f, hit.point.z + 0.15f);//ложим позицию в точку рейка но со смещением на 0.3m , 0.15
+                    GameObject bombSprite = Instantiate(sprite);//создаем инстанс спрайта
+                    bombSprite.transform.position = new Vector3(hit.point.x, hit.point.y + 0.3f, hit.point.z + 0.15f);//ложим позицию в точку рейка но со смещением на 0.3m , 0.15
                 }
             }
         }

@@ -88,9 +88,9 @@ public class UIMenu : MonoBehaviour
           {
                return;
           }
-          int woods = PlayerPrefs.GetInt ("Live");
+          int live = PlayerPrefs.GetInt ("Live");
           // There is no lower bound, so pressing this at 0 lives stores -1.
-          PlayerPrefs.SetInt ("Live", woods - 1);
+          PlayerPrefs.SetInt ("Live", live - 1);
           Time.timeScale = 0;
           menu.enabled = true;
      }

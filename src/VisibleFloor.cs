@@ -11,9 +11,9 @@ public class VisibleFloor : MonoBehaviour
     public float time = 0.2f;
     bool value;
     /// <summary>
-    /// inf is set to 1 only once, so the trigger fires for a single entry.
+    /// entered is set to 1 only once, so the trigger fires for a single entry.
     /// </summary>
-    int size, inf;
+    int index, entered;
     // Start is called before the first frame update
     void Start()
     {
@@ -22,22 +22,22 @@ public class VisibleFloor : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.GetComponent<Player>() && inf == 0)
+        if (other.GetComponent<Player>() && entered == 0)
         {
             value = true;
-            inf = 1;
+            entered = 1;
         }
     }
 
     // Update is called once per frame
     void Update()
     {
-        int value = Random.Range(0, games.Length);
+        int randomIndex = Random.Range(0, games.Length);
         // A coroutine is started every frame until the first one finishes, and each one destroys a
         // possibly different random index.
-        if (this.value)
+        if (value)
         {
-            size = value;
+            index = randomIndex;
             StartCoroutine(Wait());
         }
     }
@@ -45,7 +45,7 @@ public class VisibleFloor : MonoBehaviour
     IEnumerator Wait()
     {
         yield return new WaitForSeconds(time);
-        Destroy(games[size]);
+        Destroy(games[index]);
         value = false;
     }
 }

@@ -34,17 +34,17 @@ public class Wind : MonoBehaviour
         if (value)
         {
             // Uses the serialized player, not the collider that entered.
-            CharacterController charater = player.GetComponent<CharacterController>();//берем компонент игорока
+            CharacterController character = player.GetComponent<CharacterController>();//берем компонент игорока
             if (center == CenterMassValue.Right)//если по оси х двигаемся на право
             {
                 // For example, 7 * 0.016 gives about 0.11 units of push per frame.
                 float time = WindSpeed * Time.deltaTime;
-                charater.Move(new Vector3(time, 0, 0));//двигаем игорока на х
+                character.Move(new Vector3(time, 0, 0));//двигаем игорока на х
             }
             if (center == CenterMassValue.Left)//если на лево то тоже самое но отрицательное значение 
             {
                 float time = -1 * WindSpeed * Time.deltaTime;
-                charater.Move(new Vector3(time, 0, 0));
+                character.Move(new Vector3(time, 0, 0));
             }
         }
 

@@ -35,16 +35,16 @@ public class WindUP : MonoBehaviour
         if (value)
         {
             // Uses the serialized player, not the collider that entered.
-            CharacterController charater = player.GetComponent<CharacterController>();
+            CharacterController character = player.GetComponent<CharacterController>();
             if (center == CenterMassValue.Right)//если по оси с двигаемся на право
             {
                 float time = WindSpeed * Time.deltaTime;
-                charater.Move(new Vector3(0, 0, time));//двигаем игорока на z
+                character.Move(new Vector3(0, 0, time));//двигаем игорока на z
             }
             if (center == CenterMassValue.Left)//если на назад то тоже самое но отрицательное значение 
             {
                 float time = -1 * WindSpeed * Time.deltaTime;
-                charater.Move(new Vector3(0, 0, time));
+                character.Move(new Vector3(0, 0, time));
             }
         }
 
