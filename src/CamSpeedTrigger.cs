@@ -32,20 +32,18 @@ public class CamSpeedTrigger : MonoBehaviour
 
         if(value == true)
         {
-            float plus = 0f;
-            Move moveTemp = play.GetComponent<Move>();
-            if (moveTemp.inputValue != 1)
+            Move playerMove = play.GetComponent<Move>();
+            if (playerMove.inputValue != 1)
             {
                 // Tilt mode adds moveSpeed/3.7, about 1.5 at the 5.6 default; key mode adds
                 // moveSpeed-3.5, 2.1 at 5.6.
-                plus = moveTemp.moveSpeed / 3.7f;
+                pos = playerMove.moveSpeed / 3.7f;
 
             }
             else
             {
-                plus = moveTemp.moveSpeed - 3.5f;
+                pos = playerMove.moveSpeed - 3.5f;
             }
-            pos = plus;
         }
         else
         {

@@ -38,13 +38,11 @@ public class Wind : MonoBehaviour
             if (center == CenterMassValue.Right)//если по оси х двигаемся на право
             {
                 // For example, 7 * 0.016 gives about 0.11 units of push per frame.
-                float time = WindSpeed * Time.deltaTime;
-                character.Move(new Vector3(time, 0, 0));//двигаем игорока на х
+                character.Move(new Vector3(WindSpeed * Time.deltaTime, 0, 0));//двигаем игорока на х
             }
             if (center == CenterMassValue.Left)//если на лево то тоже самое но отрицательное значение 
             {
-                float time = -1 * WindSpeed * Time.deltaTime;
-                character.Move(new Vector3(time, 0, 0));
+                character.Move(new Vector3(-1 * WindSpeed * Time.deltaTime, 0, 0));
             }
         }
 

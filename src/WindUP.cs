@@ -38,13 +38,11 @@ public class WindUP : MonoBehaviour
             CharacterController character = player.GetComponent<CharacterController>();
             if (center == CenterMassValue.Right)//если по оси с двигаемся на право
             {
-                float time = WindSpeed * Time.deltaTime;
-                character.Move(new Vector3(0, 0, time));//двигаем игорока на z
+                character.Move(new Vector3(0, 0, WindSpeed * Time.deltaTime));//двигаем игорока на z
             }
             if (center == CenterMassValue.Left)//если на назад то тоже самое но отрицательное значение 
             {
-                float time = -1 * WindSpeed * Time.deltaTime;
-                character.Move(new Vector3(0, 0, time));
+                character.Move(new Vector3(0, 0, -1 * WindSpeed * Time.deltaTime));
             }
         }
 
