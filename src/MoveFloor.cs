@@ -11,7 +11,7 @@ public class MoveFloor : MonoBehaviour
     public int left;//кол-во движущихся полов справа и слева
     public int right;
     public float destroy = -8.4f, moveSpeed = 2.4f;
-    private int again;
+    private int lastTotal;
     private bool go;
     int value;
 
@@ -19,7 +19,7 @@ public class MoveFloor : MonoBehaviour
     void Start()
     {
         // Starting value, so the initial total does not trigger movement.
-        again = left + right;
+        lastTotal = left + right;
     }
 
     // Update is called once per frame
@@ -27,10 +27,10 @@ public class MoveFloor : MonoBehaviour
     {
         // For example, left 1 and right 1 give 2, which differs from the initial 0, so one
         // 2-second move starts.
-        if ((left + right) % 2 == 0 && again != left + right)//если два пола встретились то они оба ходят 2 секуны
+        if ((left + right) % 2 == 0 && lastTotal != left + right)//если два пола встретились то они оба ходят 2 секуны
         {
             StartCoroutine(Wait());//запускаем время на остановку полов - 2сек
-            again = left + right;//ложим значение сколько стоит все полов с двух сторон
+            lastTotal = left + right;//ложим значение сколько стоит все полов с двух сторон
         }
         if (go)
         {

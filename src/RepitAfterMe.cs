@@ -19,10 +19,10 @@ public class RepitAfterMe : MonoBehaviour
 
         if (player != null)//если свопали с игороком
         {
-            RepitAfterMeEnemy AfterEnemy = enemy.GetComponent<RepitAfterMeEnemy>();//получаем компонент
+            RepitAfterMeEnemy chase = enemy.GetComponent<RepitAfterMeEnemy>();//получаем компонент
             // MoveEnemy is disabled first so it does not fight the chase movement.
             enemy.GetComponent<MoveEnemy>().enabled = false;//отключаем движение моба
-            AfterEnemy.value = true;//запускаем скрипт на белое погоню за объектом
+            chase.value = true;//запускаем скрипт на белое погоню за объектом
         }
     }
 

@@ -13,10 +13,10 @@ public class RepiteAfterMeZigzag : MonoBehaviour
         Player player = other.GetComponent<Player>();
         if (player != null)//если сталкнулись с играком
         {
-            RepitAfterMeEnemy AfterEnemy = enemy.GetComponent<RepitAfterMeEnemy>();//смотрим компонент
+            RepitAfterMeEnemy chase = enemy.GetComponent<RepitAfterMeEnemy>();//смотрим компонент
             // Zigzag is turned off first so the two movements do not both move the enemy.
             enemy.GetComponent<ZigzagMove>().enabled = false;//отключаем движение с права на лево и наоборот у мобов
-            AfterEnemy.value = true;//запускаем мобов чтобы погнались за нами
+            chase.value = true;//запускаем мобов чтобы погнались за нами
         }
     }
 }
